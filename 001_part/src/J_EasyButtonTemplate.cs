@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class J_EasyButtonTemplate : MonoBehaviour
+{
+    /// <summary>
+    /// Empty placeholder; adding this component changes nothing in the scene.
+    /// </summary>
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class CameraTool : MonoBehaviour {
+    public string key;
+    // Use this for initialization
+    void Start()
+    {
+        GameObject obj = this.gameObject;
+        // Unknown keys fall back to opaque black through ColorTool.getColor.
+        obj.camera.backgroundColor = ColorTool.getColor(key);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
