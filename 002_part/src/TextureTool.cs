@@ -15,10 +15,10 @@ public class TextureTool : MonoBehaviour {
 
         Texture t = null; 
       
-        // The error is only logged, so a failed download still reaches this check.
+        // The error is logged; a failed download leaves the material texture unchanged.
         Debug.Log(www.error);
         // Values of two characters or fewer leave the material texture unchanged.
-        if (JsonTools.getString(url).Length > 2)
+        if (string.IsNullOrEmpty(www.error) && JsonTools.getString(url).Length > 2)
         {
             t = (Texture)www.texture; 
             if (t != null)

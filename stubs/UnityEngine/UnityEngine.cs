@@ -111,7 +111,8 @@ namespace UnityEngine {
 		public Texture2D texture {
 			get {
 				ImageInfo? info = bytes == null ? null : ImageInfo.FromStream(new MemoryStream(bytes));
-				return info == null ? null : new Texture2D(info.Value.Width, info.Value.Height);
+				// No image (a failed request too) gives an 8x8 placeholder, as the engine does.
+				return info == null ? new Texture2D(8, 8) : new Texture2D(info.Value.Width, info.Value.Height);
 			}
 		}
 	}
