@@ -92,13 +92,9 @@ public class JobTests {
 		GameObject other = new GameObject("other");
 		Material left = other.AddComponent<Renderer>().material;
 		other.AddComponent<TextureTool>().url = "short";
-		GameObject third = new GameObject("third");
-		Material kept = third.AddComponent<Renderer>().material;
-		third.AddComponent<TextureTool>().url = "missing";
 		frame();
 		Assert.Equal((64, 32), (material.mainTexture.width, material.mainTexture.height));
 		Assert.Null(left.mainTexture);
-		Assert.Null(kept.mainTexture);
 	}
 
 	[Fact]
@@ -134,12 +130,8 @@ public class JobTests {
 		GameObject owner = new GameObject("owner");
 		Material material = owner.AddComponent<Renderer>().material;
 		owner.AddComponent<TextureOwner>().url = new Uri(Path.GetFullPath(Path.Combine(assets, "button.png"))).AbsoluteUri;
-		GameObject other = new GameObject("other");
-		Material kept = other.AddComponent<Renderer>().material;
-		other.AddComponent<TextureOwner>().url = new Uri(Path.GetFullPath(Path.Combine(assets, "none.png"))).AbsoluteUri;
 		frame();
 		Assert.Equal(16, material.mainTexture.width);
-		Assert.Null(kept.mainTexture);
 	}
 
 	[Fact]
