@@ -9,7 +9,7 @@ public class Example {
 	}
 
 	public static void Main(string[] args){
-		string assets = args.Length > 0 ? args[0] : "002_part/StreamingAssets";
+		string assets = args.Length > 0 ? args[0] : "Assets/StreamingAssets";
 		Screen.width = 800;
 		Screen.height = 480;
 		Engine.pack(assets);

@@ -6,7 +6,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class JobTests {
-	static string assets = Path.Combine(AppContext.BaseDirectory, "../../../../002_part/StreamingAssets");
+	static string assets = Path.Combine(AppContext.BaseDirectory, "../../../../Assets/StreamingAssets");
 
 	static string load(string folder){
 		GameObject.all.Clear();
