@@ -25,11 +25,11 @@ public class TextureEasy2D : MonoBehaviour {
         // Only values longer than two characters count as a configured image.
         if (JsonTools.getString(url) != null && JsonTools.getString(url).Length > 2 && t != null)
         {
-            EasyButton sr = GetComponent<EasyButton>(); 
-            if (sr != null)
+            EasyButton button = GetComponent<EasyButton>(); 
+            if (button != null)
             {
-                sr.ActiveTexture = t;
-                sr.NormalTexture = t; 
+                button.ActiveTexture = t;
+                button.NormalTexture = t; 
             }
         }
 	}

@@ -6,12 +6,12 @@ public class TextureOwner : MonoBehaviour
 {
     public virtual System.Collections.IEnumerator Start()
     {
-        WWW _www_0 = new WWW(url);
+        WWW www = new WWW(url);
         // Waits for the download to finish; the texture is read only after that.
-        yield return _www_0;
+        yield return www;
         // Needs a renderer on this object; a downloaded texture replaces the previous one.
-        if (string.IsNullOrEmpty(_www_0.error))
-            renderer.material.mainTexture = _www_0.texture;
+        if (string.IsNullOrEmpty(www.error))
+            renderer.material.mainTexture = www.texture;
     }
 
     public virtual void Update()
