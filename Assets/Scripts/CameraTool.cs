@@ -5,9 +5,8 @@ public class CameraTool : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        GameObject obj = this.gameObject;
         // Unknown keys fall back to opaque black through ColorTool.getColor.
-        obj.camera.backgroundColor = ColorTool.getColor(key);
+        camera.backgroundColor = ColorTool.getColor(key);
     }
 
     // Update is called once per frame

@@ -12,7 +12,6 @@ public class ColorTool2D : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        JsonTools jt = new JsonTools();
         String data = JsonTools.getStringColor(key);
         if (data != null)
         {
@@ -53,8 +52,7 @@ public class ColorTool2D : MonoBehaviour {
             byte red = getIntColor(data, red_color);
             byte green = getIntColor(data, green_color);
             byte blue = getIntColor(data, blue_color);
-            Color outColor = new Color32(red, green, blue, 255);
-            return outColor;
+            return new Color32(red, green, blue, 255);
         }
 
         // Unknown keys give opaque white, unlike ColorTool, which gives black.

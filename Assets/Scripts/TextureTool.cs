@@ -20,7 +20,7 @@ public class TextureTool : MonoBehaviour {
         // Values of two characters or fewer leave the material texture unchanged.
         if (string.IsNullOrEmpty(www.error) && JsonTools.getString(url).Length > 2)
         {
-            t = (Texture)www.texture; 
+            t = www.texture; 
             if (t != null)
             {  
                 renderer.material.mainTexture = t; 
